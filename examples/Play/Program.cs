@@ -19,7 +19,7 @@ static class Program
 		string line;
 		while ((line = Console.ReadLine()) != null)
 		{
-			string[] words = line.Split('#')[0].Split(' ', StringSplitOptions.RemoveEmptyEntries);
+			string[] words = line.Split('#')[0].Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
 			try
 			{
 				if (words.Length > 0)
