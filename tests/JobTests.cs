@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Xunit;
 
 // One test for each job that the game offers, played through examples/Play.
@@ -159,9 +160,10 @@ public class JobTests
 			add left LeftArrowEffect
 			add wheel LoopRotate
 			add tool ScaleBtnEffect
-			wait 0.1
-			show arrow
+			wait 0.034
 			show star
+			wait 0.066
+			show arrow
 			show button
 			show down
 			show left
@@ -169,10 +171,11 @@ public class JobTests
 			show tool
 			wait 2
 			show cloud
-			show lid");
+			show lid" + string.Concat(Enumerable.Repeat("\nwait 0.1\nshow star", 60)));
 
 		Assert.DoesNotContain("scale (1, 1, 1)", Game.Shown(output, "arrow")[0]);
 		Assert.Equal(0, Game.Alpha(Game.Shown(output, "star")[0]));
+		Assert.Contains(Game.Shown(output, "star"), star => Game.Alpha(star) == 1);
 		Assert.DoesNotContain("rotation (0, 0, 0)", Game.Shown(output, "button")[0]);
 		Assert.StartsWith("down: position (0, -0.", Game.Shown(output, "down")[0]);
 		Assert.StartsWith("left: position (0.", Game.Shown(output, "left")[0]);
