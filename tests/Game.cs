@@ -81,6 +81,16 @@ static class Game
 		wait 0.1
 		";
 
+	// In the decoration: tyre 3, colour 1, sticker 2.
+	public const string Dressing = @"
+		tap tyreBtn MainCat 1
+		tap imageBtn3 SubCata 3
+		tap colourBtn MainCat 2
+		tap imageBtn1 SubCata 1
+		tap stickerBtn MainCat 3
+		tap imageBtn2 SubCata 2
+		";
+
 	public static string Play(string commands)
 	{
 		ProcessStartInfo start = new ProcessStartInfo(Environment.GetEnvironmentVariable("DOTNET_HOST_PATH") ?? "dotnet")

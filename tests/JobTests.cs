@@ -90,17 +90,11 @@ public class JobTests
 	[Fact]
 	public void DecorationDressesTheCarAndItsBackButtonsLeadToTheWashAndTheCars()
 	{
-		string output = Game.Play(Game.ToWash(3) + Game.FirstRow + Game.SecondRow + @"
-			tap tyreBtn MainCat 1
+		string output = Game.Play(Game.ToWash(3) + Game.FirstRow + Game.SecondRow + Game.Dressing + @"
 			show imageBtn4
-			tap imageBtn3 SubCata 3
 			show carTyre1
-			tap colourBtn MainCat 2
-			tap imageBtn1 SubCata 1
 			show car
 			show nextBtn
-			tap stickerBtn MainCat 3
-			tap imageBtn2 SubCata 2
 			show carSticker
 			wait 3
 			show objectsMenu
@@ -108,7 +102,7 @@ public class JobTests
 			wait 0.1
 			tap backBtn");
 
-		Assert.Contains("sprite \"tyre5\"", Game.Shown(output, "imageBtn4")[0]);
+		Assert.Contains("sprite \"sticker4\"", Game.Shown(output, "imageBtn4")[0]);
 		Assert.StartsWith("carTyre1: position (-1.922, -2.066, 0)", Game.Shown(output, "carTyre1")[1]);
 		Assert.Contains("sprite \"CarTyre3\"", Game.Shown(output, "carTyre1")[1]);
 		Assert.Contains("sprite \"car3Color1\"", Game.Shown(output, "car")[^1]);
@@ -121,13 +115,7 @@ public class JobTests
 	[Fact]
 	public void FinalRideShowsTheDressedCarAndItsButtonsLeadHomeAndToTheStore()
 	{
-		string output = Game.Play(Game.ToWash(3) + Game.FirstRow + Game.SecondRow + @"
-			tap tyreBtn MainCat 1
-			tap imageBtn3 SubCata 3
-			tap colourBtn MainCat 2
-			tap imageBtn1 SubCata 1
-			tap stickerBtn MainCat 3
-			tap imageBtn2 SubCata 2
+		string output = Game.Play(Game.ToWash(3) + Game.FirstRow + Game.SecondRow + Game.Dressing + @"
 			tap nextBtn
 			wait 0.1
 			show carTyre1
