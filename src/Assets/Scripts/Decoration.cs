@@ -173,6 +173,7 @@ public class Decoration : MonoBehaviour {
 				GameObject.Find("carTyre1").GetComponent<tk2dSprite>().SetSprite(GameObject.Find("carTyre1").GetComponent<tk2dSprite>().Collection.GetSpriteIdByName("CarTyre2"));
 				GameObject.Find("carTyre2").GetComponent<tk2dSprite>().SetSprite(GameObject.Find("carTyre2").GetComponent<tk2dSprite>().Collection.GetSpriteIdByName("CarTyre2"));
 				GameObject.Find("car").GetComponent<tk2dSprite>().Collection = nice2;
+				GameObject.Find("car").GetComponent<tk2dSprite>().SetSprite(nice2.GetSpriteIdByName("car"+GameManager.Instance.carNum+"Color"+GameManager.Instance.i_ColorNum));
 				iTween.RotateTo(GameObject.Find("carTyre1"),iTween.Hash("z",15000f,"speed",750f,"easeType",iTween.EaseType.linear));
 				iTween.RotateTo(GameObject.Find("carTyre2"),iTween.Hash("z",15000f,"speed",750f,"easeType",iTween.EaseType.linear));
 				delay();
