@@ -32,12 +32,13 @@ public class JobTests
 	[Fact]
 	public void SelectedCarIsShownBigAndConfirmingOpensTheStory()
 	{
-		string output = Game.Play("tap playBtn\nwait 1.5\nwait 3.1\nshow carsObj\ntap car2 selectFun 2\nwait 1\nshow car\ntap selectBtn carSelectFun\nwait 1.9\nshow Select\nwait 0.2");
+		string output = Game.Play("tap playBtn\nwait 1.5\nwait 3.1\nshow carsObj\ntap car2 selectFun 99999999999\ntap car2 selectFun 2\nwait 1\nshow car\ntap selectBtn carSelectFun\nwait 1.9\nshow Select\nwait 0.2");
 
 		Assert.Contains("carsObj: position (-1.021, -2.01, 0)", output);
 		Assert.Contains("car: position (-0.164, -0.001, 0) rotation (0, 0, 0) scale (1, 1, 1) sprite \"car 2 big\"", output);
 		Assert.True(output.IndexOf("Select: ", StringComparison.Ordinal) < output.IndexOf("level 2", StringComparison.Ordinal));
 		Assert.Contains("ad: AdMob interstitial loaded", output);
+		Assert.Contains("cannot read: tap car2 selectFun 99999999999\n", output);
 	}
 
 	[Fact]

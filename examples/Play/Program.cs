@@ -25,7 +25,7 @@ static class Program
 				if (words.Length > 0)
 					Run(words);
 			}
-			catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException || e is InvalidCastException)
+			catch (Exception e) when (e is FormatException || e is OverflowException || e is IndexOutOfRangeException || e is InvalidCastException)
 			{
 				Console.WriteLine("cannot read: " + line.Trim());
 			}
