@@ -23,23 +23,23 @@ public class Decoration : MonoBehaviour {
 	
 	}
 
-	void changingSprite(int colorNum){
-		if(colorNum == 1){
+	void changingSprite(int carNum){
+		if(carNum == 1){
 			GameObject.Find("car").GetComponent<tk2dSprite>().SetSprite(GameObject.Find("car").GetComponent<tk2dSprite>().Collection.GetSpriteIdByName("car 1"));
 			GameObject.Find("carTyre1").transform.position = new Vector2 (-2.215297f,-2.124099f);
 			GameObject.Find("carTyre2").transform.position = new Vector2 (1.878713f,-2.114853f);
 		}
-		else if(colorNum == 2){
+		else if(carNum == 2){
 			GameObject.Find("car").GetComponent<tk2dSprite>().SetSprite(GameObject.Find("car").GetComponent<tk2dSprite>().Collection.GetSpriteIdByName("car 2"));
 			GameObject.Find("carTyre1").transform.position = new Vector2(-2.22287f,-2.216521f);
 			GameObject.Find("carTyre2").transform.position = new Vector2(1.802991f,-2.205719f);
 		}
-		else if(colorNum == 3){
+		else if(carNum == 3){
 			GameObject.Find("car").GetComponent<tk2dSprite>().SetSprite(GameObject.Find("car").GetComponent<tk2dSprite>().Collection.GetSpriteIdByName("car 3"));
 			GameObject.Find("carTyre1").transform.position = new Vector2(-1.922339f,-2.066256f);
 			GameObject.Find("carTyre2").transform.position = new Vector2(1.817892f,-2.04181f);
 		}
-		else if(colorNum == 4){
+		else if(carNum == 4){
 			GameObject.Find("car").GetComponent<tk2dSprite>().SetSprite(GameObject.Find("car").GetComponent<tk2dSprite>().Collection.GetSpriteIdByName("car 4"));
 			GameObject.Find("carTyre1").transform.position = new Vector2(-2.257636f,-2.098696f);
 			GameObject.Find("carTyre2").transform.position = new Vector2(1.599277f,-2.08945f);

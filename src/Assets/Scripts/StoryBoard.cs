@@ -40,9 +40,9 @@ public class StoryBoard : MonoBehaviour
 	}
 	
 	
-	void changingSprite(int colorNum)
+	void changingSprite(int carNum)
 	{
-		if(colorNum == 1){
+		if(carNum == 1){
 		GameObject.Find ("car").GetComponent<tk2dSprite>().SetSprite(GameObject.Find ("car").GetComponent<tk2dSprite>().Collection.GetSpriteIdByName("car 1"));
 		GameObject.Find ("carTyre1").transform.localPosition = new Vector2(-1.519218f,0.1129062f);
 		GameObject.Find ("carTyre2").transform.localPosition = new Vector2(-5.600628f,0.1261892f);
@@ -54,7 +54,7 @@ public class StoryBoard : MonoBehaviour
 		GameObject.Find ("tyre1Mud").transform.localPosition = new Vector2(-3.51f,0.1778804f);
 		}
 		
-		else if(colorNum == 2){
+		else if(carNum == 2){
 		GameObject.Find ("car").GetComponent<tk2dSprite>().SetSprite(GameObject.Find ("car").GetComponent<tk2dSprite>().Collection.GetSpriteIdByName("car 2"));
 		GameObject.Find ("carTyre1").transform.localPosition = new Vector2(-1.217781f,-0.09164143f);
 		GameObject.Find ("carTyre2").transform.localPosition = new Vector2(-5.234596f,-0.06759286f);
@@ -65,7 +65,7 @@ public class StoryBoard : MonoBehaviour
 		GameObject.Find ("dust").transform.localPosition = new Vector2(-3.139434f,0.6436899f);
 		GameObject.Find ("tyre1Mud").transform.localPosition = new Vector2(-3.295362f,-0.01328778f);
 		}
-		else if(colorNum == 3){
+		else if(carNum == 3){
 		GameObject.Find ("car").GetComponent<tk2dSprite>().SetSprite(GameObject.Find ("car").GetComponent<tk2dSprite>().Collection.GetSpriteIdByName("car 3"));
 		GameObject.Find ("carTyre1").transform.localPosition = new Vector2(-1.728157f,0.2174864f);
 		GameObject.Find ("carTyre2").transform.localPosition = new Vector2(-5.473701f,0.2220712f);
@@ -77,7 +77,7 @@ public class StoryBoard : MonoBehaviour
 		GameObject.Find ("tyre1Mud").transform.localPosition = new Vector2(-3.549193f,0.1735482f);
 		}
 		
-		else if(colorNum == 4){
+		else if(carNum == 4){
 		GameObject.Find ("car").GetComponent<tk2dSprite>().SetSprite(GameObject.Find ("car").GetComponent<tk2dSprite>().Collection.GetSpriteIdByName("car 4"));
 		GameObject.Find ("carTyre1").transform.localPosition = new Vector2(-1.649029f,0.186326f);
 		GameObject.Find ("carTyre2").transform.localPosition = new Vector2(-5.467899f,0.1750202f);

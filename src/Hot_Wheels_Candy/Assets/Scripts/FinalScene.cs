@@ -46,23 +46,23 @@ public class FinalScene : MonoBehaviour
 		AdsHandler.Instance.ShowChartboost ();
 	}
 
-	void changingSprite(int colorNum)
+	void changingSprite(int carNum)
 	{
 		GameObject.Find("car").GetComponent<tk2dSprite>().SetSprite(GameObject.Find("car").GetComponent<tk2dSprite>().Collection.GetSpriteIdByName("car"+GameManager.Instance.carNum+"Color"+GameManager.Instance.i_ColorNum));
 		GameObject.Find("carTyre1").GetComponent<tk2dSprite>().SetSprite(GameObject.Find("carTyre1").GetComponent<tk2dSprite>().Collection.GetSpriteIdByName("CarTyre"+GameManager.Instance.i_TyreNo));
 		GameObject.Find("carTyre2").GetComponent<tk2dSprite>().SetSprite(GameObject.Find("carTyre2").GetComponent<tk2dSprite>().Collection.GetSpriteIdByName("CarTyre"+GameManager.Instance.i_TyreNo));
 		Debug.Log("CAR NUMBER IS: car"+GameManager.Instance.carNum+"Color"+GameManager.Instance.i_ColorNum);
 		Debug.Log("TYRE NUMBER IS: CarTyre"+GameManager.Instance.i_TyreNo);
-		if (colorNum == 1) {
+		if (carNum == 1) {
 						GameObject.Find ("carTyre1").transform.localPosition = new Vector2 (1.964336f, -0.6156261f);
 						GameObject.Find ("carTyre2").transform.localPosition = new Vector2 (-2.139137f, -0.5931084f);
-				} else if (colorNum == 2) {
+				} else if (carNum == 2) {
 						GameObject.Find ("carTyre1").transform.localPosition = new Vector2 (1.955847f, -0.7175004f);
 						GameObject.Find ("carTyre2").transform.localPosition = new Vector2 (-2.054242f, -0.7119617f);
-				} else if (colorNum == 3) {
+				} else if (carNum == 3) {
 						GameObject.Find ("carTyre1").transform.localPosition = new Vector2 (1.641735f, -0.5646889f);
 						GameObject.Find ("carTyre2").transform.localPosition = new Vector2 (-2.07971f, -0.5676396f);
-				} else if (colorNum == 4) {
+				} else if (carNum == 4) {
 						GameObject.Find ("carTyre1").transform.localPosition = new Vector2 (1.981316f, -0.5816681f);
 						GameObject.Find ("carTyre2").transform.localPosition = new Vector2 (-1.842003f, -0.5761292f);
 				}

@@ -67,9 +67,9 @@ public class WashingCar1 : MonoBehaviour
 		AdsHandler.Instance.ShowLeadboltAlert();
 	}
 	
-	private void changingSprite(int colorNum)
+	private void changingSprite(int carNum)
 	{
-		if(colorNum==1){
+		if(carNum==1){
 			GameObject.Find("car").GetComponent<tk2dSprite>().SetSprite(GameObject.Find("car").GetComponent<tk2dSprite>().Collection.GetSpriteIdByName("car 1"));
 			GameObject.Find("waterOnCar").GetComponent<tk2dSprite>().SetSprite(GameObject.Find("waterOnCar").GetComponent<tk2dSprite>().Collection.GetSpriteIdByName("water animation 4 on car 1"));
 			GameObject.Find("mud").GetComponent<tk2dSprite>().SetSprite(GameObject.Find("mud").GetComponent<tk2dSprite>().Collection.GetSpriteIdByName("mud on car 1"));
@@ -83,7 +83,7 @@ public class WashingCar1 : MonoBehaviour
 			GameObject.Find("tyre1Mud").transform.localPosition=new Vector2(3.622119f, 0.1778804f);
 			GameObject.Find("petrolLid").transform.localPosition=new Vector2(5.41f, 1.13f);
 		}
-		else if(colorNum==2){
+		else if(carNum==2){
 			
 			GameObject.Find("waterOnCar").GetComponent<tk2dSprite>().SetSprite(GameObject.Find("waterOnCar").GetComponent<tk2dSprite>().Collection.GetSpriteIdByName("water animation 4 on car 2"));
 			GameObject.Find("car").GetComponent<tk2dSprite>().SetSprite(GameObject.Find("car").GetComponent<tk2dSprite>().Collection.GetSpriteIdByName("car 2"));
@@ -99,7 +99,7 @@ public class WashingCar1 : MonoBehaviour
 			GameObject.Find("petrolLid").transform.localPosition=new Vector2(5.412609f, 0.9230675f);
 		}
 		
-		else if(colorNum==3){
+		else if(carNum==3){
 			
 			GameObject.Find("waterOnCar").GetComponent<tk2dSprite>().SetSprite(GameObject.Find("waterOnCar").GetComponent<tk2dSprite>().Collection.GetSpriteIdByName("water animation 4 on car 3"));
 			GameObject.Find("car").GetComponent<tk2dSprite>().SetSprite(GameObject.Find("car").GetComponent<tk2dSprite>().Collection.GetSpriteIdByName("car 3"));
@@ -114,7 +114,7 @@ public class WashingCar1 : MonoBehaviour
 			GameObject.Find("tyre1Mud").transform.localPosition=new Vector2(3.626026f, 0.2482082f);
 			GameObject.Find("petrolLid").transform.localPosition=new Vector2(5.41f, 1.4f);
 		}
-		else if(colorNum==4){
+		else if(carNum==4){
 			
 			GameObject.Find("waterOnCar").GetComponent<tk2dSprite>().SetSprite(GameObject.Find("waterOnCar").GetComponent<tk2dSprite>().Collection.GetSpriteIdByName("water animation 4 on car 4"));
 			GameObject.Find("car").GetComponent<tk2dSprite>().SetSprite(GameObject.Find("car").GetComponent<tk2dSprite>().Collection.GetSpriteIdByName("car 4"));
