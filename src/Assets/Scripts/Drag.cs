@@ -95,20 +95,20 @@ public class Drag : MonoBehaviour
 	
 	private void OnMouseDrag()
 	{
-		Vector3 curPosition = new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
-		Vector3 curPosition1 = Camera.main.ScreenToWorldPoint(curPosition) + offset;
+		Vector3 curScreenPoint = new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
+		Vector3 curPosition = Camera.main.ScreenToWorldPoint(curScreenPoint) + offset;
 		if (this.gameObject.transform.name == "shower") {
-			gameObject.transform.position = new Vector3(curPosition1.x, gameObject.transform.position.y, 0);
+			gameObject.transform.position = new Vector3(curPosition.x, gameObject.transform.position.y, 0);
 		} else if (this.gameObject.transform.name == "airPipe") {
-			if (curPosition1.y <= 2.2f) {
-				gameObject.transform.position = new Vector3(curPosition1.x, curPosition1.y, 0);
+			if (curPosition.y <= 2.2f) {
+				gameObject.transform.position = new Vector3(curPosition.x, curPosition.y, 0);
 			}
 		} else if (gameObject.transform.name == "petrolFill") {
 				
-			if (curPosition1.y <= 1.016813f)
-				gameObject.transform.position = new Vector3(curPosition1.x, curPosition1.y, 0);
+			if (curPosition.y <= 1.016813f)
+				gameObject.transform.position = new Vector3(curPosition.x, curPosition.y, 0);
 		} else {
-			gameObject.transform.position = new Vector3(curPosition1.x, curPosition1.y, 0);
+			gameObject.transform.position = new Vector3(curPosition.x, curPosition.y, 0);
 		}
 
 		if (Application.loadedLevel == 3) {
@@ -165,7 +165,7 @@ public class Drag : MonoBehaviour
 										}
 
 										counter++;
-										GameObject createdObject = (GameObject)Instantiate(GameObject.Find("surfBubble"), new Vector3(curPosition1.x, curPosition1.y, 0f), Quaternion.identity);
+										GameObject createdObject = (GameObject)Instantiate(GameObject.Find("surfBubble"), new Vector3(curPosition.x, curPosition.y, 0f), Quaternion.identity);
 										createdObject.name = "bbl" + counter;
 										GameObject.Find ("bbl" + counter).transform.parent = GameObject.Find ("surfObj").transform;
 									}
