@@ -153,7 +153,7 @@ public class Drag : MonoBehaviour
 									
 									Debug.Log ("soap ");
 									GameObject.Find("surfBubble").GetComponent<tk2dSprite>().color = new Color(1, 1, 1, 1);
-									if(GameManager.Instance.flagb%4==0){
+									if(GameManager.Instance.soapDragFrames%4==0){
 										if(!GameObject.Find("soapSound").audio.isPlaying)
 										{
 											GameObject.Find("soapSound").audio.Play();
@@ -169,7 +169,7 @@ public class Drag : MonoBehaviour
 										createdObject.name = "bbl" + counter;
 										GameObject.Find ("bbl" + counter).transform.parent = GameObject.Find ("surfObj").transform;
 									}
-									GameManager.Instance.flagb++;
+									GameManager.Instance.soapDragFrames++;
 									if (counter == 50) {
 										GameObject.Find ("WashingCar1").GetComponent<WashingCar1> ().soap ();
 										if(GameObject.Find ("soapSound").audio.isPlaying)

@@ -25,7 +25,7 @@ public class GameManager
 	public bool checkfood;
 	public bool drill_machine;
 	public int subCat;
-	public int flagb;
+	public int soapDragFrames;
 	public int mainCat = 3;
 	public int i_TruckNo = 1;
 	public int i_ColorNum;

@@ -35,7 +35,7 @@ public class WashingCar1 : MonoBehaviour
 		GameManager.Instance.blower=false;
 		GameManager.Instance.airMac=false;
 		GameManager.Instance.petrolFill=false;
-		GameManager.Instance.flagb=0;
+		GameManager.Instance.soapDragFrames=0;
 		GameManager.Instance.next=0;
 		GameObject.Find("bubble").particleSystem.renderer.sortingOrder=19;
 		GameObject.Find("waterParticles").particleSystem.renderer.sortingOrder=29;
