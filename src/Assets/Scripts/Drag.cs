@@ -23,7 +23,7 @@ public class Drag : MonoBehaviour
 			}
 		GameObject.Find("brush1").GetComponent<tk2dSprite>().SortingOrder=50;
 
-			iTween.RotateTo(GameObject.Find("brush1"), iTween.Hash("z", (float)270));	
+			iTween.RotateTo(GameObject.Find("brush1"), iTween.Hash("z", 270f));	
 		}
 		if (transform.name == "brush2") {
 			if(!GameObject.Find("selectSound").audio.isPlaying)
@@ -32,7 +32,7 @@ public class Drag : MonoBehaviour
 			}
 			GameObject.Find("brush2").GetComponent<tk2dSprite>().SortingOrder = 50;
 
-			iTween.RotateTo(GameObject.Find("brush2"), iTween.Hash("z", (float)270));	
+			iTween.RotateTo(GameObject.Find("brush2"), iTween.Hash("z", 270f));	
 		}		
 		if (transform.name == "soap") {
 			if(!GameObject.Find("selectSound").audio.isPlaying)
@@ -40,7 +40,7 @@ public class Drag : MonoBehaviour
 				GameObject.Find("selectSound").audio.Play();
 			}
 			GameObject.Find("soap").GetComponent<tk2dSprite>().SortingOrder=50;
-			iTween.RotateTo(GameObject.Find("soap"), iTween.Hash("z", (float)270));	
+			iTween.RotateTo(GameObject.Find("soap"), iTween.Hash("z", 270f));	
 		}		
 		if (transform.name == "towel") {
 			if(!GameObject.Find("selectSound").audio.isPlaying)
@@ -303,15 +303,15 @@ public class Drag : MonoBehaviour
 		Screen.showCursor = true;
 		if (transform.name == "brush1") {
 			GameObject.Find("brush1").transform.position = new Vector2(3.932303f, -2.043195f);
-			iTween.RotateTo(GameObject.Find("brush1"), iTween.Hash("z", (float)0));	
+			iTween.RotateTo(GameObject.Find("brush1"), iTween.Hash("z", 0f));	
 		}
 		if (transform.name == "brush2") {
 			GameObject.Find("brush2").transform.position = new Vector2(3.932303f, -2.043195f);
-			iTween.RotateTo(GameObject.Find("brush2"), iTween.Hash("z", (float)0));	
+			iTween.RotateTo(GameObject.Find("brush2"), iTween.Hash("z", 0f));	
 		}
 		if (transform.name == "soap") {
 			GameObject.Find("soap").transform.position = new Vector2(3.932303f, -2.043195f);
-			iTween.RotateTo(GameObject.Find("soap"), iTween.Hash("z", (float)0));	
+			iTween.RotateTo(GameObject.Find("soap"), iTween.Hash("z", 0f));	
 		}
 		if (transform.name == "shower") {
 			GameObject.Find("shower").transform.position = new Vector2(3.73f, 2.54f);
